@@ -131,7 +131,7 @@ namespace ItunesPlaylistConverter
      
 
 
-      private void srcpathtxt_Click(object sender, RoutedEventArgs e)
+      private void btnBrowseSource_Click(object sender, RoutedEventArgs e)
       {
          OpenFileDialog openfiledialog = new OpenFileDialog();
          openfiledialog.DefaultExt = ".m3u";
@@ -149,7 +149,7 @@ namespace ItunesPlaylistConverter
          }
       }
 
-      private void destpathtxt_Click(object sender, RoutedEventArgs e)
+      private void btnBrowseDest_Click(object sender, RoutedEventArgs e)
       {
 
          SaveFileDialog openfiledialog = new SaveFileDialog();
