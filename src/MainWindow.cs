@@ -152,16 +152,16 @@ namespace ItunesPlaylistConverter
       private void btnBrowseDest_Click(object sender, RoutedEventArgs e)
       {
 
-         SaveFileDialog openfiledialog = new SaveFileDialog();
+         SaveFileDialog savefiledialog = new SaveFileDialog();
          // If the typed name has no extension, .wpl is added.
-         openfiledialog.DefaultExt = ".wpl";
-         openfiledialog.Filter = "Windows Media Player Playlists (.wpl)|*.wpl";
+         savefiledialog.DefaultExt = ".wpl";
+         savefiledialog.Filter = "Windows Media Player Playlists (.wpl)|*.wpl";
 
-         bool? result = openfiledialog.ShowDialog();
+         bool? result = savefiledialog.ShowDialog();
 
          if (result == true)
          {
-            string fullfilename = openfiledialog.FileName;
+            string fullfilename = savefiledialog.FileName;
             txtboxsaveplay.Text = fullfilename;
          }
 
