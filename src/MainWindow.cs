@@ -144,8 +144,7 @@ namespace ItunesPlaylistConverter
          // the text box keeps its old value.
          if (result == true)
          {
-            string fullfilename = openfiledialog.FileName;
-            txtsourceplay.Text = fullfilename;
+            txtsourceplay.Text = openfiledialog.FileName;
          }
       }
 
@@ -161,8 +160,7 @@ namespace ItunesPlaylistConverter
 
          if (result == true)
          {
-            string fullfilename = savefiledialog.FileName;
-            txtboxsaveplay.Text = fullfilename;
+            txtboxsaveplay.Text = savefiledialog.FileName;
          }
 
       }
